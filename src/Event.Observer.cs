@@ -15,6 +15,24 @@ namespace CalroVex.EventObserver
         void NotifyListeners(PublisherEventArgs args);
     }
 
+    public class EventPublisher : IEventPublisher
+    {
+        private readonly List<IEventListener> listeners = new List<IEventListener>();
+
+        public void RegisterListener(IEventListener listener)
+        {
+            listeners.Add(listener);
+        }
+
+        public void NotifyListeners(PublisherEventArgs args)
+        {
+            foreach (IEventListener listener in listeners)
+            {
+                listener.OnNotification(this, args);
+            }
+        }
+    }
+
     #region Listener Stuff
 
     /// <summary>

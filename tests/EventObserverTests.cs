@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using CalroVex.EventObserver;
 using Xunit;
 
@@ -17,5 +18,29 @@ public class EventObserverTests
                 seen |= value;
             }
         }
+    }
+
+    private class Listener(List<(IEventListener, IEventPublisher, PublisherEventArgs)> calls) : IEventListener
+    {
+        public void OnNotification(IEventPublisher publisher, PublisherEventArgs args)
+        {
+            calls.Add((this, publisher, args));
+        }
+    }
+
+    [Fact]
+    public void NotifyReachesEachListenerOnceInOrder()
+    {
+        var calls = new List<(IEventListener, IEventPublisher, PublisherEventArgs)>();
+        var publisher = new EventPublisher();
+        var first = new Listener(calls);
+        var second = new Listener(calls);
+        publisher.RegisterListener(first);
+        publisher.RegisterListener(second);
+        var args = new PublisherEventArgs();
+
+        publisher.NotifyListeners(args);
+
+        Assert.Equal([(first, publisher, args), (second, publisher, args)], calls);
     }
 }
