@@ -83,7 +83,7 @@ namespace CalroVex.EventObserver
         public uint         ResponseStatusCode { get; set; }
 
 
-        public Action<UInt32, UInt32, UInt32, List<byte>> AppResponseCallBack { get; set; }
+        public Action<uint, uint, uint, List<byte>> AppResponseCallBack { get; set; }
 
         public RxMessageTypes RxMessageType { get; set; }
         public List<byte>   StackPacket    { get; set; }
